@@ -10,11 +10,12 @@ public class GuiDebug : MonoBehaviour {
 	private List<string> msgList = new List<string>();
 
 	/// <summary>
-	/// Toggles the panel; opening it appends every stored message to the existing text.
+	/// Toggles the panel; opening it shows every stored message once, in order.
 	/// </summary>
 	public void onPushDebug() {
 		if(debugPanel.activeSelf == false) {
 			debugPanel.SetActive(true);
+			debugText.text = string.Empty;
 			for(int i = 0; i < msgList.Count; ++i) {
 				debugText.text += msgList[i];
 			}

@@ -57,11 +57,11 @@ public class SpriteAnimation :MonoBehaviour {
             }
             if (currentClip >= clip.Length)
             {
-                // When looping, frame 0 is shown right away with no wait, and onFinished is never
-                // called.
+                // When looping, frame 0 waits intervals[0] again, and onFinished is never called.
                 if (isLoop)
                 {
                     currentClip = 0;
+                    continue;
                 }
                 else
                 {

@@ -182,6 +182,16 @@ public class JobTests
     }
 
     [Fact]
+    public void LoopingAnimationShowsTheLastFrameBeforeWrapping()
+    {
+        Animation(true, out var image, out var clip);
+        Scene.Run(0.35f);
+        Assert.Same(clip[1], image.sprite);
+        Scene.Run(0.1f);
+        Assert.Same(clip[0], image.sprite);
+    }
+
+    [Fact]
     public void MapGivesTilesAndSizesPerLayerAndMissingOneThrows()
     {
         var loader = new GameObject("Map").AddComponent<TMELoader>();
@@ -210,6 +220,8 @@ public class JobTests
         Assert.Equal("one\ntwo\n", text.text);
         debug.onPushDebug();
         Assert.False(panel.activeSelf);
+        debug.onPushDebug();
+        Assert.Equal("one\ntwo\n", text.text);
     }
 
     [Fact]
