@@ -33,7 +33,7 @@ public static class LeanTween
         foreach (var tween in tweens.ToList())
         {
             var passed = Scene.time - tween.start;
-            if (passed + 1e-4 < tween.time)
+            if (passed + Scene.Slack < tween.time)
             {
                 tween.onUpdate?.Invoke(tween.from + (tween.to - tween.from) * (float)(passed / tween.time));
                 continue;

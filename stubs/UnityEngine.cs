@@ -98,7 +98,8 @@ namespace UnityEngine
     {
         internal class Routine { internal MonoBehaviour owner; internal IEnumerator body; internal double wake; }
 
-        const double FrameTime = 0.01, Slack = 1e-4;
+        const double FrameTime = 0.01;
+        internal const double Slack = 1e-4;
         internal static readonly List<GameObject> objects = new List<GameObject>();
         static readonly List<Routine> routines = new List<Routine>();
         internal static double time;
@@ -137,7 +138,6 @@ namespace UnityEngine
                     c.started = true;
                     Call(c, "Update");
                 }
-                routines.RemoveAll(r => r.owner.destroyed);
                 routines.Where(r => time + Slack >= r.wake).ToList().ForEach(r => { routines.Remove(r); if (!r.owner.destroyed) Step(r); });
                 LeanTween.Update();
             }
