@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Keeps one splash across scene loads; duplicates created by a reloaded scene only hide their
-/// canvas if the splash was already shown.
+/// canvas if the kept instance already showed the splash.
 /// </summary>
 public class SplashManager : SingletonMonoBehaviour<SplashManager> {
 
@@ -21,7 +21,7 @@ public class SplashManager : SingletonMonoBehaviour<SplashManager> {
 			canvasSplash = GameObject.Find ("CanvasSplash");
 		}
 		
-		if(isShowedSplash){
+		if(Instance.isShowedSplash){
 			canvasSplash.SetActive (false);
 		}
 		

@@ -135,9 +135,12 @@ public class JobTests
         Scene.Load();
         var newCanvas = new GameObject("CanvasSplash");
         new GameObject("Splash").AddComponent<SplashManager>();
-        splash.hide();
         Assert.False(newCanvas.activeSelf);
         Assert.Same(splash, SplashManager.Instance);
+        Scene.Load();
+        var lastCanvas = new GameObject("CanvasSplash");
+        splash.hide();
+        Assert.False(lastCanvas.activeSelf);
     }
 
     [Fact]
