@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class ItemCollectRate : MonoBehaviour {
 
-	[SerializeField] private UnityEngine.UI.Text itemRatio;
+	[SerializeField] private Text itemRatio;
 	private ItemManager itemManager;
 
 	void Awake() {
@@ -13,10 +13,9 @@ public class ItemCollectRate : MonoBehaviour {
 	}
 
 	void OnEnable() {
-		float rate = 0.0f;
 		// Recomputed each time the object is enabled; 20 items gives 62.5, which the int cast
 		// truncates to 62.
-		rate = (itemManager.getItemCount() / 32.0f) * 100;
+		float rate = (itemManager.getItemCount() / 32.0f) * 100;
 
 		int intRate = (int)rate;
 

@@ -12,7 +12,7 @@ public class SafeArea : MonoBehaviour
     {
         // This is true only for screens narrower than 9:19. For example, 1080x2400 gives 0.45,
         // which is below 0.474.
-        if ((float)Screen.width / (float)Screen.height < 9f / 19f)
+        if ((float)Screen.width / Screen.height < 9f / 19f)
         {
             var offset = Vector3.zero;
             // Converts 157 screen pixels into reference units. With a reference height of 1920 at

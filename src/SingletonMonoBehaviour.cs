@@ -16,7 +16,7 @@ public class SingletonMonoBehaviour<T> : MonoBehaviour where T : MonoBehaviour
 			// Unity's null check also catches a destroyed instance, which forces a new search.
 			if (instance == null)
 			{
-				instance = (T)FindObjectOfType(typeof(T)) as T;
+				instance = FindObjectOfType(typeof(T)) as T;
 
 				if (instance == null)
 				{

@@ -70,7 +70,7 @@ public class SpriteAnimation :MonoBehaviour {
             }
             animTargetImage.sprite = clip[currentClip];
             animTargetImage.SetNativeSize();
-            ++(currentClip);
+            ++currentClip;
         }
         if (onFinished != null)
         {
