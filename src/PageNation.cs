@@ -23,7 +23,7 @@ public class PageNation : MonoBehaviour
         {
             if(i == snapscroll.hIndex)
             {
-                pages[i].GetComponent<Image>().color = new Color(1f,1f,1f,1f);
+                pages[i].GetComponent<Image>().color = Color.white;
             }
             else
             {
@@ -52,7 +52,7 @@ public class PageNation : MonoBehaviour
         {
             if (i == snapscroll.hIndex)
             {
-                pages[i].GetComponent<Image>().color = new Color(1f, 1f, 1f, 1f);
+                pages[i].GetComponent<Image>().color = Color.white;
             }
             else
             {
