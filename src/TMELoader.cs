@@ -18,54 +18,54 @@ public class TMELoader : MonoBehaviour {
 		layers = new List<Layer2D>();
 
         #region xml
-        TextAsset docc = Resources.Load(levelName) as TextAsset;
+        TextAsset doc = Resources.Load(levelName) as TextAsset;
 
 		XmlDocument xmlDoc = new XmlDocument();
 		// No resolver, so external entities and DTDs are never fetched.
 		xmlDoc.XmlResolver = null;
-        xmlDoc.LoadXml(docc.text);
-		XmlNodeList mapNode = xmlDoc.GetElementsByTagName ("map");
+        xmlDoc.LoadXml(doc.text);
+		XmlNodeList mapNodes = xmlDoc.GetElementsByTagName ("map");
 
 
-		foreach(XmlNode item in mapNode ){
+		foreach(XmlNode item in mapNodes ){
 			
-			XmlNodeList layer = item.ChildNodes;
+			XmlNodeList children = item.ChildNodes;
 
-			foreach(XmlNode lay in layer){
+			foreach(XmlNode lay in children){
 				
 				if (lay.Name != "layer")
 					continue;
 				
 
-				XmlAttributeCollection attrss = lay.Attributes;
+				XmlAttributeCollection attrs = lay.Attributes;
 						
-					Layer2D temp = new Layer2D(Int32.Parse(attrss.GetNamedItem("width").Value),Int32.Parse(attrss.GetNamedItem("height").Value));
+					Layer2D layer2D = new Layer2D(Int32.Parse(attrs.GetNamedItem("width").Value),Int32.Parse(attrs.GetNamedItem("height").Value));
 						
 					// Expects the first child of a layer to hold the CSV text as its first child.
 					XmlNode data = lay.FirstChild;
 					XmlNode csv  = data.FirstChild;
 					
-					string datas = csv.Value;
+					string csvText = csv.Value;
 					
 					int row = 0;
 					
 					// Empty lines and empty fields are dropped, so a blank cell shifts later
 					// values left instead of keeping its column.
-					foreach(string rows in datas.Split(new string[]{"\n"}, StringSplitOptions.RemoveEmptyEntries)){
+					foreach(string line in csvText.Split(new string[]{"\n"}, StringSplitOptions.RemoveEmptyEntries)){
 						
 						
 						int index = 0;
 						
-						foreach(string val in rows.Split(new char[]{','}, StringSplitOptions.RemoveEmptyEntries)){
+						foreach(string val in line.Split(new char[]{','}, StringSplitOptions.RemoveEmptyEntries)){
 							
 							// Rows or columns beyond height or width throw an index error.
-							temp[row,index] = Int32.Parse(val);
+							layer2D[row,index] = Int32.Parse(val);
 							index++;
 						}	
 						row++;
 					}
 
-				  layers.Add(temp);
+				  layers.Add(layer2D);
 				
 
 				
