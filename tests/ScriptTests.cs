@@ -6,10 +6,10 @@ using UnityEngine.EventSystems;
 using UnityEngine.UI;
 using Xunit;
 
-// One test a job, each from an empty scene; the scene is shared, so they run one at a time.
-public class JobTests
+// One test a behaviour, each from an empty scene; the scene is shared, so they run one at a time.
+public class ScriptTests
 {
-    public JobTests() => Scene.Load(true);
+    public ScriptTests() => Scene.Load(true);
 
     static CanvasScaler Canvas(int width, int height)
     {
